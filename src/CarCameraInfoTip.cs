@@ -1,0 +1,34 @@
+using UnityEngine;
+using DialogueEditor;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public class CarCameraInfoTip : MonoBehaviour
+{
+
+    public GameObject CameraTip;
+    // Use this for initialization
+    void Start()
+    {
+        // The tip appears after 5 seconds and hides 3 seconds later, at 8 seconds.
+        Invoke("TipC", 5f);
+        Invoke("TipD", 8f);
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+    void TipC()
+    {
+        CameraTip.SetActive(true);
+
+    }
+    void TipD()
+    {
+        CameraTip.SetActive(false);
+
+    }
+}
