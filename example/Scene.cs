@@ -11,7 +11,6 @@ public class Scene
     public DragonGrounded DragonFeet;
     public CarDamage DragonDamage;
     public CarScript CarScript;
-    public CarSpawn Spawner;
     public CameraSwitchTransformer CameraSwitch;
     public Image PlayerBar, DragonBar, CarBar;
 
@@ -60,7 +59,6 @@ public class Scene
         Dragon.AddComponent<Rigidbody>();
         DragonModel = Dragon.AddComponent<Animator>();
         Dragon.AddComponent<AudioSource>();
-        Dragon.AddComponent<ParticleSystem>();
         DragonDamage = Dragon.AddComponent<CarDamage>();
         DragonFeet = new GameObject("DragonFeet").AddComponent<DragonGrounded>();
         DragonDamage.isgrounded = DragonFeet;
@@ -79,9 +77,9 @@ public class Scene
         CarScript.HealthBar = CarBar;
         CarScript.youLose = YouLose;
 
-        Spawner = new GameObject("Spawner").AddComponent<CarSpawn>();
-        Spawner.car = Car;
-        Spawner.spawnPoints = new[] { Point(-5f), Point(5f) };
+        var spawner = new GameObject("Spawner").AddComponent<CarSpawn>();
+        spawner.car = Car;
+        spawner.spawnPoints = new[] { Point(-5f), Point(5f) };
 
         CameraSwitch = new GameObject("CameraSwitch").AddComponent<CameraSwitchTransformer>();
         CameraSwitch.MainCamera = MainCamera;

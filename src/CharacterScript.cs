@@ -12,7 +12,7 @@ public class CharacterScript : MonoBehaviour
     public GameObject Controls;
     public GameObject YouLose;
     private Vector3 hitpoint;
-    public float speed = 3f, startingHealth = 100;
+    public float speed = 3f, startingHealth = 1;
     public float jumpForce = 1500;
     public Image HealthBar;
     public float h, v;
@@ -115,15 +115,20 @@ public class CharacterScript : MonoBehaviour
         }
     public void JumpForce()
     {
-        // This only sets moveDirection1.y, which nothing shown here reads, so holding c causes no
-        // jump by itself.
         moveDirection1.y = jumpForce;
+        rigi.AddForce(moveDirection1);
        
     }
     public void KickAttack()
     {
         dragonAnim.Play("Kick");
         anim.Play("Kick");
+        currentState = Megatron2AnimationStates.Kick;
+        Invoke("KickEnd", 1f);
+    }
+    void KickEnd()
+    {
+        currentState = Megatron2AnimationStates.Walk;
     }
     public void PunchAttack()
     {
@@ -141,9 +146,7 @@ public class CharacterScript : MonoBehaviour
         // Input is scaled by deltaTime and speed; for example, full forward input of 1 at speed 3
         // and a 0.02 step gives 0.06.
         Movement = Movement * Time.deltaTime * speed;
-        // The current world position is added to the force, so the push changes with where the
-        // character is standing.
-        rigi.AddForce(transform.position+Movement);
+        rigi.MovePosition(transform.position+Movement);
     }
 
     void Animating(float h, float v)
@@ -155,8 +158,7 @@ public class CharacterScript : MonoBehaviour
     {
         damaged = true;
         currentHealth -= amount;
-        // The bar fill drops by the raw amount while health starts at 100, so a 0.1 hit takes 0.1
-        // of the bar but only 0.1 of 100 health.
+        // Health starts at 1 so that it matches the health bar's fill range, where 1 is full.
         HealthBar.fillAmount -= amount;
 
         if (currentHealth <= 0)

@@ -27,7 +27,7 @@ public struct Quaternion
 
 public static class Random
 {
-    static readonly System.Random random = new System.Random();
+    static readonly System.Random random = new();
     public static int Range(int min, int max) => random.Next(min, max);
 }
 
@@ -46,8 +46,8 @@ public static class Time
 
 public static class Input
 {
-    static readonly HashSet<string> held = new HashSet<string>(), pressed = new HashSet<string>();
-    static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
+    static readonly HashSet<string> held = new(), pressed = new();
+    static readonly Dictionary<string, float> axes = new();
     public static bool GetKey(string name) => held.Contains(name);
     public static bool GetKeyDown(string name) => pressed.Contains(name);
     public static float GetAxis(string axisName) => axes.TryGetValue(axisName, out var value) ? value : 0f;
@@ -73,8 +73,8 @@ public class Object
 
 public class GameObject : Object
 {
-    internal static readonly List<GameObject> scene = new List<GameObject>();
-    internal readonly List<Component> components = new List<Component>();
+    internal static readonly List<GameObject> scene = new();
+    internal readonly List<Component> components = new();
     public string name;
     public string tag = "Untagged";
     public bool activeSelf { get; private set; } = true;
@@ -159,8 +159,8 @@ public class Collision
 public class Animator : Component
 {
     public string state;
-    readonly Dictionary<string, float> floats = new Dictionary<string, float>();
-    readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
+    readonly Dictionary<string, float> floats = new();
+    readonly Dictionary<string, bool> bools = new();
     public void Play(string stateName) => state = stateName;
     public void SetFloat(string name, float value) => floats[name] = value;
     public void SetBool(string name, bool value) => bools[name] = value;
@@ -185,8 +185,8 @@ public class ParticleSystem : Component
 public static class Engine
 {
     class Timer { public float due, repeat; public Action call; }
-    static readonly List<Timer> timers = new List<Timer>();
-    static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
+    static readonly List<Timer> timers = new();
+    static readonly HashSet<MonoBehaviour> started = new();
 
     internal static void Schedule(float delay, float repeat, Action call) =>
         timers.Add(new Timer { due = Time.time + delay, repeat = repeat, call = call });

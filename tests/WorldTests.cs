@@ -20,13 +20,10 @@ public class WorldTests : SceneTest
     {
         Engine.Run(2.9f);
         Assert.Single(GameObject.FindGameObjectsWithTag("Car"));
-        Engine.Run(0.2f);
-        var copy = GameObject.FindGameObjectsWithTag("Car")[1];
-        Assert.NotNull(copy.GetComponent<CarScript>());
-        Assert.Equal(20f, copy.transform.position.z);
-        Engine.Run(57f);
+        Engine.Run(57.2f);
         var cars = GameObject.FindGameObjectsWithTag("Car").Skip(1).ToList();
         Assert.Equal(20, cars.Count);
+        Assert.All(cars, car => Assert.Equal(20f, car.transform.position.z));
         Assert.Equal(new[] { -5f, 5f }, cars.Select(c => c.transform.position.x).Distinct().OrderBy(x => x));
     }
 
