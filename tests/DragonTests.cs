@@ -54,10 +54,6 @@ public class DragonTests : SceneTest
         Assert.Equal("Death", scene.DragonModel.state);
         Assert.True(scene.Dragon.GetComponent<AudioSource>().isPlaying);
         Assert.False(scene.Controls.activeSelf);
-        Engine.Run(4.9f);
-        Assert.False(scene.YouLose.activeSelf);
-        Engine.Run(0.2f);
-        Assert.True(scene.YouLose.activeSelf);
-        Assert.Equal(0f, Time.timeScale);
+        AssertLosesAfter(5f);
     }
 }

@@ -84,11 +84,7 @@ public class PlayerTests : SceneTest
         hit.SendMessage("OnTriggerEnter", scene.EnemyPunch);
         Assert.Equal(("Death", "Death"), (player.dragonAnim.state, scene.PlayerModel.state));
         Assert.False(scene.Controls.activeSelf);
-        Engine.Run(2.9f);
-        Assert.False(scene.YouLose.activeSelf);
-        Engine.Run(0.2f);
-        Assert.True(scene.YouLose.activeSelf);
-        Assert.Equal(0f, Time.timeScale);
+        AssertLosesAfter(3f);
     }
 
     [Fact]
