@@ -205,7 +205,7 @@ public static class Engine
             Time.time += Time.deltaTime;
             var behaviours = GameObject.scene.Where(g => g.activeSelf)
                 .SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
-            foreach (var behaviour in behaviours.Where(b => started.Add(b))) behaviour.Call("Start");
+            foreach (var behaviour in behaviours) if (started.Add(behaviour)) behaviour.Call("Start");
             foreach (var behaviour in behaviours) behaviour.Call("FixedUpdate");
             foreach (var behaviour in behaviours) behaviour.Call("Update");
             Input.EndFrame();
