@@ -72,6 +72,11 @@ public class CharacterScript : MonoBehaviour
     void Update()
     {
         har = speed;
+        if (Input.GetKeyDown("space"))
+        {
+            anim.SetBool("Jump", true);
+            rigi.AddForce(transform.up * jumpForce);
+        }
     }
 
 
@@ -101,14 +106,6 @@ public class CharacterScript : MonoBehaviour
         {
             Debug.Log("Jumping");
             JumpForce();
-        }
-
-        // GetKeyDown can be missed in FixedUpdate on frames where no physics step runs, so a press
-        // may not cause a jump.
-        if (Input.GetKeyDown("space"))
-        {
-            anim.SetBool("Jump", true);
-            rigi.AddForce(transform.up * jumpForce);
         }
      
 

@@ -181,7 +181,8 @@ public class ParticleSystem : Component
     public void Stop() => isPlaying = false;
 }
 
-// The host's frame loop: Start once, FixedUpdate, Update, then the timers due in game time.
+// The host's frame loop: Start once, FixedUpdate, Update, then the timers due in game time. With
+// framesPerStep above 1 the host draws that many frames to each physics step, taken in the last one.
 public static class Engine
 {
     class Timer { public float due, repeat; public Action call; }
@@ -198,15 +199,15 @@ public static class Engine
         }
     }
 
-    public static void Run(float seconds)
+    public static void Run(float seconds, int framesPerStep = 1)
     {
-        for (int frame = 0; frame < Math.Round(seconds / Time.fixedDeltaTime); frame++)
+        for (int frame = 0; frame < Math.Round(seconds / Time.fixedDeltaTime) * framesPerStep; frame++)
         {
-            Time.time += Time.deltaTime;
+            Time.time += Time.deltaTime / framesPerStep;
             var behaviours = GameObject.scene.Where(g => g.activeSelf)
                 .SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
             foreach (var behaviour in behaviours) if (started.Add(behaviour)) behaviour.Call("Start");
-            foreach (var behaviour in behaviours) behaviour.Call("FixedUpdate");
+            if ((frame + 1) % framesPerStep == 0) foreach (var behaviour in behaviours) behaviour.Call("FixedUpdate");
             foreach (var behaviour in behaviours) behaviour.Call("Update");
             Input.EndFrame();
             foreach (var timer in timers.Where(t => t.due <= Time.time).ToList())

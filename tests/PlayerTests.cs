@@ -13,6 +13,10 @@ public class PlayerTests : SceneTest
         Engine.Run(0.1f);
         Assert.True(scene.PlayerModel.GetBool("Jump"));
         Assert.Equal(player.jumpForce * Time.fixedDeltaTime, body.velocity.y, 3);
+        Input.Release("space");
+        Input.Press("space");
+        Engine.Run(0.02f, 2);
+        Assert.Equal(2f * player.jumpForce * Time.fixedDeltaTime, body.velocity.y, 3);
     }
 
     [Fact]
