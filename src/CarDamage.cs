@@ -32,6 +32,8 @@ public class CarDamage : MonoBehaviour {
     public bool isFlying;
     Animator roboAnim;
     private bool damaged;
+    private bool isDead;
+    private int fires;
     private ParticleSystem par;
 
 
@@ -73,14 +75,15 @@ public class CarDamage : MonoBehaviour {
         cameraCub2.SetActive(false);
         DragonAnim.Play("FireAttackFly");
         smokeParticle.SetActive(true);
-        // The fire effect and the swapped cameras last 4 seconds; calling Fire again before then
-        // starts a second timer, and the first timer ends the effect early.
+        // The fire effect and the swapped cameras last 4 seconds after the last Fire.
+        fires++;
         StartCoroutine(FireStop());
 
     }
         IEnumerator FireStop()
         {
         yield return new WaitForSeconds(4f);
+        if (--fires > 0) yield break;
         smokeParticle.SetActive(false);
         cameraCub1.SetActive(false);
         cameraCub2.SetActive(true);
@@ -110,10 +113,9 @@ public class CarDamage : MonoBehaviour {
         currentHealth -= amount;
         HealthBar.fillAmount -= amount;
 
-        // Every hit at or below zero plays death again and schedules another StopTime, because
-        // nothing blocks repeats once dead.
-        if (currentHealth <= 0)
+        if (currentHealth <= 0 && !isDead)
         {
+            isDead = true;
             DragonAnim.Play("Death");
             audi.Play();
             Controls.SetActive(false);

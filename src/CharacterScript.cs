@@ -158,13 +158,13 @@ public class CharacterScript : MonoBehaviour
         // Health starts at 1 so that it matches the health bar's fill range, where 1 is full.
         HealthBar.fillAmount -= amount;
 
-        if (currentHealth <= 0)
+        if (currentHealth <= 0 && !isDead)
         {
+            isDead = true;
             dragonAnim.Play("Death");
             anim.Play("Death");
             Controls.SetActive(false);
-            // The lose screen appears 3 seconds after death, and then time is frozen; later hits
-            // schedule it again.
+            // The lose screen appears 3 seconds after death, and then time is frozen.
             Invoke("Wait", 3f);
 
         }
