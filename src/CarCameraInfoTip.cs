@@ -11,8 +11,8 @@ public class CarCameraInfoTip : MonoBehaviour
     void Start()
     {
         // The tip appears after 5 seconds and hides 3 seconds later, at 8 seconds.
-        Invoke("TipC", 5f);
-        Invoke("TipD", 8f);
+        Invoke("ShowTip", 5f);
+        Invoke("HideTip", 8f);
 
     }
 
@@ -21,12 +21,12 @@ public class CarCameraInfoTip : MonoBehaviour
     {
 
     }
-    void TipC()
+    void ShowTip()
     {
         CameraTip.SetActive(true);
 
     }
-    void TipD()
+    void HideTip()
     {
         CameraTip.SetActive(false);
 
