@@ -165,12 +165,12 @@ public class CharacterScript : MonoBehaviour
             anim.Play("Death");
             Controls.SetActive(false);
             // The lose screen appears 3 seconds after death, and then time is frozen.
-            Invoke("Wait", 3f);
+            Invoke("StopTime", 3f);
 
         }
 
     }
-    void Wait()
+    void StopTime()
     {
         YouLose.SetActive(true);
         Time.timeScale = 0f;
