@@ -40,7 +40,7 @@ public class CharacterScript : MonoBehaviour
     private bool isDead;
     private AudioSource audi;
 
-    private Vector3 moveDirection1 = Vector3.zero;
+    private Vector3 jumpDirection = Vector3.zero;
     public float var;
     public float har;
     public GameObject Water;
@@ -112,8 +112,8 @@ public class CharacterScript : MonoBehaviour
         }
     public void JumpForce()
     {
-        moveDirection1.y = jumpForce;
-        rigi.AddForce(moveDirection1);
+        jumpDirection.y = jumpForce;
+        rigi.AddForce(jumpDirection);
        
     }
     public void KickAttack()
