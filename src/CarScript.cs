@@ -3,7 +3,7 @@ using UnityEngine.UI;
 public class CarScript : MonoBehaviour {
     public Image HealthBar;
     public GameObject youLose;
-    private float cur_health;
+    private float currentHealth;
     private float health = 100;
     private float passingHealth;
     private ParticleSystem par;
@@ -11,7 +11,7 @@ public class CarScript : MonoBehaviour {
 
 
     void Start () {
-        cur_health = health;
+        currentHealth = health;
         par = GetComponent<ParticleSystem>();
     }
 	
@@ -21,10 +21,10 @@ public class CarScript : MonoBehaviour {
 	}
     public void CarDamage(float amount,Vector3 hitpoint)
     {
-        cur_health -= amount;
+        currentHealth -= amount;
         // Health is turned into a 0..1 fraction for the bar; for example, 100 health minus 25
         // gives 0.75.
-        float passingHealth = cur_health / health;
+        float passingHealth = currentHealth / health;
         Debug.Log(passingHealth);
         // Once health reaches zero, every later hit plays the particles again and shows the lose
         // screen again.
